@@ -514,7 +514,7 @@ namespace Clip1
 		private void GetImage_Click(object sender, EventArgs e)
 		{
 			IDataObject dataObject = System.Windows.Forms.Clipboard.GetDataObject();
-			if (dataObject.GetDataPresent(System.Windows.Forms.DataFormats.Bitmap))
+			if (dataObject != null && dataObject.GetDataPresent(System.Windows.Forms.DataFormats.Bitmap))
 			{
 				this.pictureBox1.Image = (Image)dataObject.GetData(DataFormats.Bitmap);
 				this.EnableControls(true);
