@@ -816,12 +816,20 @@ namespace Clip1
 					try
 					{
 						fileStream = System.IO.File.OpenRead(path);
-						this.pictureBox1.Image = Image.FromStream(stream:
+						using (Image image = Image.FromStream(stream:
 						fileStream, useEmbeddedColorManagement: false, validateImageData:
-						true);
+						true))
+						{
+							this.pictureBox1.Image = new Bitmap(image);
+						}
 						fileStream.Close();
+						this.EnableControls(true);
 					}
-					catch (System.IO.FileNotFoundException)
+					catch (System.IO.IOException)
+					{
+						System.Windows.Forms.MessageBox.Show("There was an error opening the bitmap.");
+					}
+					catch (UnauthorizedAccessException)
 					{
 						System.Windows.Forms.MessageBox.Show("There was an error opening the bitmap.");
 					}
@@ -833,7 +841,6 @@ namespace Clip1
 						}
 						System.Windows.Forms.MessageBox.Show("There was an error opening the bitmap.");
 					}
-					this.EnableControls(true);
 				}
 				else
 				{

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -55,6 +56,11 @@ namespace Clip1.Tests
 				}
 				bitmap.Save(path, ImageFormat.Png);
 			}
+			return this.DropFile(path);
+		}
+
+		private PictureBox DropFile(string path)
+		{
 			DataObject data = new DataObject(DataFormats.FileDrop, new string[] { path });
 			Raise(this.form, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
 			return this.Field<PictureBox>("pictureBox1");
@@ -97,6 +103,29 @@ namespace Clip1.Tests
 			Assert.Equal(new Size(300, 200), box.Image.Size);
 			Assert.Equal(new Size(300, 200), box.Size);
 			this.AssertPictureItemsEnabled(true);
+		}
+
+		[Fact]
+		public void DroppedFileThatIsNoPictureLeavesNothingToPrintOrCopy()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "clip1-test.txt");
+			File.WriteAllText(path, "no picture");
+			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+			closer.Interval = 100;
+			closer.Tick += (sender, e) =>
+			{
+				foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					if (open != this.form)
+					{
+						open.Close();
+					}
+				}
+			};
+			closer.Start();
+			Assert.Null(this.DropFile(path).Image);
+			closer.Stop();
+			this.AssertPictureItemsEnabled(false);
 		}
 
 		[Theory]
