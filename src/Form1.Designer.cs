@@ -788,8 +788,14 @@ namespace Clip1
 				System.IO.Stream stream = saveFileDialog.OpenFile();
 				if (stream != null)
 				{
-					this.pictureBox1.Image.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
-					stream.Close();
+					try
+					{
+						this.pictureBox1.Image.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+					}
+					finally
+					{
+						stream.Close();
+					}
 				}
 			}
 		}
@@ -882,6 +888,7 @@ namespace Clip1
 			pen.DashStyle  = DashStyle.DashDotDot;
 			Rectangle theRectangle_UCC = this.Normalize(this.theRectangle_UCC);
 			graphics.DrawRectangle(pen: pen, rect: theRectangle_UCC);
+			pen.Dispose();
 		}
 
 		private void Form1_SizeChanged(object sender, EventArgs e)
@@ -940,8 +947,11 @@ namespace Clip1
 			{
 				System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Red, 1f);
 				graphics.DrawRectangle(pen, rectangle3.X, rectangle3.Y, rectangle3.Width - 1, rectangle3.Height - 1);
+				pen.Dispose();
 			}
 			Bitmap bitmap = (Bitmap)source.Clone(rectangle3, source.PixelFormat);
+			graphics.Dispose();
+			source.Dispose();
 			this.pictureBox1.Image = (Image)bitmap;
 			this.pictureBox1.Invalidate();
 			this.pictureBox1.Update();
@@ -964,7 +974,9 @@ namespace Clip1
 			{
 				System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Red, 1f);
 				graphics.DrawRectangle(pen, rectangle3.X, rectangle3.Y, rectangle3.Width - 1, rectangle3.Height - 1);
+				pen.Dispose();
 			}
+			graphics.Dispose();
 			this.pictureBox1.Image = (Image)bitmap;
 			this.pictureBox1.Invalidate();
 			this.pictureBox1.Update();
@@ -982,6 +994,7 @@ namespace Clip1
 			Rectangle rectangle2 = new Rectangle(trimX, trimY, this.pictureBox1.Image.Width - trimX, this.pictureBox1.Image.Height - trimY);
 			Bitmap bitmap = new Bitmap(this.pictureBox1.Image);
 			this.pictureBox1.Image = (Image)((Bitmap)bitmap.Clone(rectangle2, bitmap.PixelFormat));
+			bitmap.Dispose();
 			this.pictureBox1.Invalidate();
 			this.pictureBox1.Update();
 		}

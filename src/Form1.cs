@@ -25,11 +25,14 @@ namespace Clip1
 			}
 			Bitmap source = new Bitmap(this.pictureBox1.Image);
 			Bitmap bitmap = (Bitmap)source.Clone(rectangle, source.PixelFormat);
+			source.Dispose();
 			if (this.noBorderToolStripMenuItem.Checked == false)
 			{
 				System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
 				System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Red, 1f);
 				graphics.DrawRectangle(pen, 0, 0, bitmap.Width - 1, bitmap.Height - 1);
+				pen.Dispose();
+				graphics.Dispose();
 			}
 			this.pictureBox1.Image = (Image)bitmap;
 		}
