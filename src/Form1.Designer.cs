@@ -105,11 +105,11 @@ namespace Clip1
 
 		private bool isDrag;
 
-		private Rectangle theRectangle_UCC;
+		private Rectangle selection;
 
-		private Point startPoint_UCC;
+		private Point selectionStart;
 
-		private Rectangle foo;
+		private Rectangle normalized;
 
 		private bool ImageInitialized;
 
@@ -120,7 +120,7 @@ namespace Clip1
 			this.isDrag = false;
 			this.ImageInitialized = false;
 			this.LastWindowState = 0;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.InitializeComponent();
@@ -132,11 +132,11 @@ namespace Clip1
 				valueType = point;
 				this.ptLast = valueType;
 				this.LastWindowState = 0;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -245,7 +245,7 @@ namespace Clip1
 			this.printPreviewDialog1.Icon = (Icon)componentResourceManager.GetObject("printPreviewDialog1.Icon");
 			this.printPreviewDialog1.Name = "printPreviewDialog1";
 			this.printPreviewDialog1.Visible = false;
-			this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.PrintPageEventHandler1);
+			this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
 			this.printDialog1.UseEXDialog = true;
 			this.menuStrip1.Dock = DockStyle.None;
 			this.menuStrip1.ImageScalingSize = new Size(20, 20);
@@ -549,7 +549,7 @@ namespace Clip1
 			this.printDocument1.Print();
 		}
 
-		public void PrintPageEventHandler1(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+		public void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
 			float marginWidth = e.MarginBounds.Width;
 			float marginHeight = e.MarginBounds.Height;
@@ -631,7 +631,7 @@ namespace Clip1
 				this.isDrag = true;
 			}
 			Point point = new Point(e.X, e.Y);
-			this.startPoint_UCC = point;
+			this.selectionStart = point;
 		}
 
 		private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
@@ -639,10 +639,10 @@ namespace Clip1
 			if (this.isDrag)
 			{
 				Point current = new Point(e.X, e.Y);
-				int width = current.X - this.startPoint_UCC.X;
-				int height = current.Y - this.startPoint_UCC.Y;
-				Rectangle rectangle = new Rectangle(this.startPoint_UCC.X, this.startPoint_UCC.Y, width, height);
-				this.theRectangle_UCC = this.Normalize(rectangle);
+				int width = current.X - this.selectionStart.X;
+				int height = current.Y - this.selectionStart.Y;
+				Rectangle rectangle = new Rectangle(this.selectionStart.X, this.selectionStart.Y, width, height);
+				this.selection = this.Normalize(rectangle);
 				this.pictureBox1.Refresh();
 				this.ShowDimensions(width, height);
 			}
@@ -650,18 +650,18 @@ namespace Clip1
 
 		private Rectangle Normalize(Rectangle arg)
 		{
-			this.foo = arg;
-			if (this.foo.Width < 0)
+			this.normalized = arg;
+			if (this.normalized.Width < 0)
 			{
-				this.foo.X = this.foo.X + this.foo.Width;
-				this.foo.Width = -this.foo.Width;
+				this.normalized.X = this.normalized.X + this.normalized.Width;
+				this.normalized.Width = -this.normalized.Width;
 			}
-			if (this.foo.Height < 0)
+			if (this.normalized.Height < 0)
 			{
-				this.foo.Y = this.foo.Y + this.foo.Height;
-				this.foo.Height = -this.foo.Height;
+				this.normalized.Y = this.normalized.Y + this.normalized.Height;
+				this.normalized.Height = -this.normalized.Height;
 			}
-			return this.foo;
+			return this.normalized;
 		}
 
 		private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
@@ -670,7 +670,7 @@ namespace Clip1
 			this.pictureBox1.Refresh();
 			this.ProcessRubberBand();
 			Rectangle rectangle = new Rectangle(0, 0, 0, 0);
-			this.theRectangle_UCC = rectangle;
+			this.selection = rectangle;
 		}
 
 		private void ShowDimensions(int width, int height)
@@ -815,10 +815,10 @@ namespace Clip1
 			System.IO.FileStream fileStream = null;
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
-				string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
-				if (array != null)
+				string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+				if (files != null)
 				{
-					string path = array[0];
+					string path = files[0];
 					try
 					{
 						fileStream = System.IO.File.OpenRead(path);
@@ -886,8 +886,8 @@ namespace Clip1
 			System.Drawing.Graphics graphics = e.Graphics;
 			System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Red, 4f);
 			pen.DashStyle  = DashStyle.DashDotDot;
-			Rectangle theRectangle_UCC = this.Normalize(this.theRectangle_UCC);
-			graphics.DrawRectangle(pen: pen, rect: theRectangle_UCC);
+			Rectangle rectangle = this.Normalize(this.selection);
+			graphics.DrawRectangle(pen: pen, rect: rectangle);
 			pen.Dispose();
 		}
 

@@ -13,7 +13,7 @@ namespace Clip1
 			{
 				return;
 			}
-			Rectangle rectangle = Rectangle.Intersect(this.theRectangle_UCC, new Rectangle(0, 0, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height));
+			Rectangle rectangle = Rectangle.Intersect(this.selection, new Rectangle(0, 0, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height));
 			if (rectangle.Width < 8 || rectangle.Height < 8)
 			{
 				return;
