@@ -120,23 +120,19 @@ namespace Clip1
 			this.isDrag = false;
 			this.ImageInitialized = false;
 			this.LastWindowState = 0;
-			bool constructed = false;
+			bool flag = false;
 			try
 			{
 				this.InitializeComponent();
 				this.EnableControls(false);
-				Point point2 = default(Point);
-				ValueType valueType = point2;
-				this.ptOriginal = valueType;
-				Point point = default(Point);
-				valueType = point;
-				this.ptLast = valueType;
+				this.ptOriginal = default(Point);
+				this.ptLast = default(Point);
 				this.LastWindowState = 0;
-				constructed = true;
+				flag = true;
 			}
 			finally
 			{
-				if (!constructed)
+				if (!flag)
 				{
 					base.Dispose(true);
 				}
@@ -174,7 +170,6 @@ namespace Clip1
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			ToolStripItem[] menuItems = new ToolStripItem[4];
 			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
 			this.pictureBox1 = new PictureBox();
 			this.printPreviewDialog1 = new PrintPreviewDialog();
@@ -249,11 +244,13 @@ namespace Clip1
 			this.printDialog1.UseEXDialog = true;
 			this.menuStrip1.Dock = DockStyle.None;
 			this.menuStrip1.ImageScalingSize = new Size(20, 20);
-			menuItems[0] = this.fileToolStripMenuItem;
-			menuItems[1] = this.editToolStripMenuItem;
-			menuItems[2] = this.helpToolStripMenuItem;
-			menuItems[3] = this.optionsToolStripMenuItem;
-			this.menuStrip1.Items.AddRange(menuItems);
+			this.menuStrip1.Items.AddRange(new ToolStripItem[]
+			{
+				this.fileToolStripMenuItem,
+				this.editToolStripMenuItem,
+				this.helpToolStripMenuItem,
+				this.optionsToolStripMenuItem
+			});
 			this.menuStrip1.Location = new Point(7, 0);
 			this.menuStrip1.Name = "menuStrip1";
 			this.menuStrip1.Size = new Size(189, 24);
@@ -316,13 +313,12 @@ namespace Clip1
 			this.exitToolStripMenuItem.Size = new Size(171, 22);
 			this.exitToolStripMenuItem.Text = "E&xit";
 			this.exitToolStripMenuItem.Click += new EventHandler(this.exitToolStripMenuItem_Click);
-			ToolStripItem[] editItems = new ToolStripItem[]
+			this.editToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 			{
 				this.copyToolStripMenuItem,
 				this.pasteToolStripMenuItem,
 				this.toolStripSeparator4
-			};
-			this.editToolStripMenuItem.DropDownItems.AddRange(editItems);
+			});
 			this.editToolStripMenuItem.Name = "editToolStripMenuItem";
 			this.editToolStripMenuItem.Size = new Size(39, 20);
 			this.editToolStripMenuItem.Text = "&Edit";
@@ -355,7 +351,7 @@ namespace Clip1
 			this.aboutToolStripMenuItem.Size = new Size(116, 22);
 			this.aboutToolStripMenuItem.Text = "&About...";
 			this.aboutToolStripMenuItem.Click += new EventHandler(Menu_About);
-			ToolStripItem[] optionItems = new ToolStripItem[]
+			this.optionsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 			{
 				this.reduce50ToolStripMenuItem,
 				this.increaseFileSize50ToolStripMenuItem,
@@ -364,8 +360,7 @@ namespace Clip1
 				this.printActualSizeToolStripMenuItem,
 				this.CropLeftandTopToolStripMenuItem,
 				this.verboseMessagesToolStripMenuItem
-			};
-			this.optionsToolStripMenuItem.DropDownItems.AddRange(optionItems);
+			});
 			this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
 			this.optionsToolStripMenuItem.Size = new Size(61, 20);
 			this.optionsToolStripMenuItem.Text = "Options";
@@ -630,19 +625,16 @@ namespace Clip1
 			{
 				this.isDrag = true;
 			}
-			Point point = new Point(e.X, e.Y);
-			this.selectionStart = point;
+			this.selectionStart = new Point(e.X, e.Y);
 		}
 
 		private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (this.isDrag)
 			{
-				Point current = new Point(e.X, e.Y);
-				int width = current.X - this.selectionStart.X;
-				int height = current.Y - this.selectionStart.Y;
-				Rectangle rectangle = new Rectangle(this.selectionStart.X, this.selectionStart.Y, width, height);
-				this.selection = this.Normalize(rectangle);
+				int width = e.X - this.selectionStart.X;
+				int height = e.Y - this.selectionStart.Y;
+				this.selection = this.Normalize(new Rectangle(this.selectionStart.X, this.selectionStart.Y, width, height));
 				this.pictureBox1.Refresh();
 				this.ShowDimensions(width, height);
 			}
@@ -669,8 +661,7 @@ namespace Clip1
 			this.isDrag = false;
 			this.pictureBox1.Refresh();
 			this.ProcessRubberBand();
-			Rectangle rectangle = new Rectangle(0, 0, 0, 0);
-			this.selection = rectangle;
+			this.selection = new Rectangle(0, 0, 0, 0);
 		}
 
 		private void ShowDimensions(int width, int height)
@@ -739,16 +730,10 @@ namespace Clip1
 				if (deviation <= 0.01)
 				{
 					int score = 100 - Convert.ToInt32(deviation * 100.0 / 0.01);
-					int shown;
-					if (score < 95)
+					if (score >= 95)
 					{
-						shown = score;
+						score = 100;
 					}
-					else
-					{
-						shown = 100;
-					}
-					score = shown;
 					this.Bullseye.Value = score;
 				}
 				else
@@ -761,9 +746,8 @@ namespace Clip1
 
 		private void SaveImage_Click(object sender, EventArgs e)
 		{
-            bool flag = true;
-            this.blinkOrange();
-			if (this.ImageInitialized == flag)
+			this.blinkOrange();
+			if (this.ImageInitialized)
 			{
 				System.Windows.Forms.Clipboard.SetDataObject(this.pictureBox1.Image, true);
 				if (System.Windows.Forms.CheckState.Checked == this.verboseMessagesToolStripMenuItem.CheckState)
@@ -822,9 +806,7 @@ namespace Clip1
 					try
 					{
 						fileStream = System.IO.File.OpenRead(path);
-						using (Image image = Image.FromStream(stream:
-						fileStream, useEmbeddedColorManagement: false, validateImageData:
-						true))
+						using (Image image = Image.FromStream(fileStream, false, true))
 						{
 							this.pictureBox1.Image = new Bitmap(image);
 						}
@@ -876,8 +858,7 @@ namespace Clip1
 		private void newToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			this.pictureBox1.Image = null;
-			Size size = new Size(0, 0);
-			this.pictureBox1.Size = size;
+			this.pictureBox1.Size = new Size(0, 0);
 			this.EnableControls(false);
 		}
 
@@ -886,8 +867,7 @@ namespace Clip1
 			System.Drawing.Graphics graphics = e.Graphics;
 			System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Red, 4f);
 			pen.DashStyle  = DashStyle.DashDotDot;
-			Rectangle rectangle = this.Normalize(this.selection);
-			graphics.DrawRectangle(pen: pen, rect: rectangle);
+			graphics.DrawRectangle(pen, this.Normalize(this.selection));
 			pen.Dispose();
 		}
 
@@ -914,14 +894,12 @@ namespace Clip1
 
 		private void Paste_button1_MouseEnter(object sender, EventArgs e)
 		{
-			Color backColor = Color.FromKnownColor(KnownColor.ActiveCaption);
-			this.Paste_button1.BackColor  = backColor;
+			this.Paste_button1.BackColor = Color.FromKnownColor(KnownColor.ActiveCaption);
 		}
 
 		private void Paste_button1_MouseLeave(object sender, EventArgs e)
 		{
-			Color backColor = Color.FromKnownColor(KnownColor.InactiveCaption);
-			this.Paste_button1.BackColor  = backColor;
+			this.Paste_button1.BackColor = Color.FromKnownColor(KnownColor.InactiveCaption);
 		}
 
 		private void Form1_HelpRequested(object sender, HelpEventArgs hlpevent)
@@ -931,69 +909,67 @@ namespace Clip1
 
 		private void reduce50ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if ((Image)this.pictureBox1.Image == null)
+			if (this.pictureBox1.Image == null)
 			{
 				System.Windows.Forms.MessageBox.Show("No Image Present");
 				return;
 			}
-			Rectangle rectangle = new Rectangle(0, 0, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height);
-			Rectangle rectangle2 = new Rectangle(0, 0, (int)(this.pictureBox1.Image.Width * 7) / 10, (int)(this.pictureBox1.Image.Height * 7) / 10);
-			Rectangle rectangle3 = rectangle2;
+			Rectangle fullSize = new Rectangle(0, 0, this.pictureBox1.Image.Width, this.pictureBox1.Image.Height);
+			Rectangle reduced = new Rectangle(0, 0, this.pictureBox1.Image.Width * 7 / 10, this.pictureBox1.Image.Height * 7 / 10);
 			Bitmap source = new Bitmap(this.pictureBox1.Image);
 			System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(source);
 			graphics.InterpolationMode  = InterpolationMode.HighQualityBicubic;
-			graphics.DrawImage((Image)this.pictureBox1.Image, rectangle3, rectangle, System.Drawing.GraphicsUnit.Pixel);
+			graphics.DrawImage(this.pictureBox1.Image, reduced, fullSize, System.Drawing.GraphicsUnit.Pixel);
 			if (this.noBorderToolStripMenuItem.Checked == false)
 			{
 				System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Red, 1f);
-				graphics.DrawRectangle(pen, rectangle3.X, rectangle3.Y, rectangle3.Width - 1, rectangle3.Height - 1);
+				graphics.DrawRectangle(pen, reduced.X, reduced.Y, reduced.Width - 1, reduced.Height - 1);
 				pen.Dispose();
 			}
-			Bitmap bitmap = (Bitmap)source.Clone(rectangle3, source.PixelFormat);
+			Bitmap bitmap = source.Clone(reduced, source.PixelFormat);
 			graphics.Dispose();
 			source.Dispose();
-			this.pictureBox1.Image = (Image)bitmap;
+			this.pictureBox1.Image = bitmap;
 			this.pictureBox1.Invalidate();
 			this.pictureBox1.Update();
 		}
 
 		private void increaseFileSize50ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if ((Image)this.pictureBox1.Image == null)
+			if (this.pictureBox1.Image == null)
 			{
 				System.Windows.Forms.MessageBox.Show("No Image Present");
 				return;
 			}
-			Rectangle rectangle2 = new Rectangle(0, 0, (int)(this.pictureBox1.Image.Width * 10) / 7, (int)(this.pictureBox1.Image.Height * 10) / 7);
-			Rectangle rectangle3 = rectangle2;
-			Bitmap bitmap = new Bitmap(rectangle3.Width, rectangle3.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			Rectangle enlarged = new Rectangle(0, 0, this.pictureBox1.Image.Width * 10 / 7, this.pictureBox1.Image.Height * 10 / 7);
+			Bitmap bitmap = new Bitmap(enlarged.Width, enlarged.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
 			graphics.InterpolationMode  = InterpolationMode.HighQualityBicubic;
-			graphics.DrawImage((Image)this.pictureBox1.Image, 0, 0, bitmap.Width, bitmap.Height);
+			graphics.DrawImage(this.pictureBox1.Image, 0, 0, bitmap.Width, bitmap.Height);
 			if (this.noBorderToolStripMenuItem.Checked == false)
 			{
 				System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Red, 1f);
-				graphics.DrawRectangle(pen, rectangle3.X, rectangle3.Y, rectangle3.Width - 1, rectangle3.Height - 1);
+				graphics.DrawRectangle(pen, enlarged.X, enlarged.Y, enlarged.Width - 1, enlarged.Height - 1);
 				pen.Dispose();
 			}
 			graphics.Dispose();
-			this.pictureBox1.Image = (Image)bitmap;
+			this.pictureBox1.Image = bitmap;
 			this.pictureBox1.Invalidate();
 			this.pictureBox1.Update();
 		}
 
 		private void CropLeftandTopToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if ((Image)this.pictureBox1.Image == null)
+			if (this.pictureBox1.Image == null)
 			{
 				System.Windows.Forms.MessageBox.Show("No Image Present");
 				return;
 			}
 			int trimX = this.pictureBox1.Image.Width / 5;
 			int trimY = this.pictureBox1.Image.Height / 5;
-			Rectangle rectangle2 = new Rectangle(trimX, trimY, this.pictureBox1.Image.Width - trimX, this.pictureBox1.Image.Height - trimY);
+			Rectangle trimmed = new Rectangle(trimX, trimY, this.pictureBox1.Image.Width - trimX, this.pictureBox1.Image.Height - trimY);
 			Bitmap bitmap = new Bitmap(this.pictureBox1.Image);
-			this.pictureBox1.Image = (Image)((Bitmap)bitmap.Clone(rectangle2, bitmap.PixelFormat));
+			this.pictureBox1.Image = bitmap.Clone(trimmed, bitmap.PixelFormat);
 			bitmap.Dispose();
 			this.pictureBox1.Invalidate();
 			this.pictureBox1.Update();
@@ -1002,18 +978,14 @@ namespace Clip1
 		private void blinkOrange()
 		{
 			this.blink_timer.Start();
-			Color foreColor = Color.White;
-			this.copy1.ForeColor = foreColor;
-			Color backColor = Color.DarkSlateGray;
-			this.copy1.BackColor = backColor;
+			this.copy1.ForeColor = Color.White;
+			this.copy1.BackColor = Color.DarkSlateGray;
 		}
 
 		private void blink_timer_Tick(object sender, EventArgs e)
 		{
-			Color foreColor = Color.Black;
-			this.copy1.ForeColor = foreColor;
-			Color backColor = Color.Orange;
-			this.copy1.BackColor = backColor;
+			this.copy1.ForeColor = Color.Black;
+			this.copy1.BackColor = Color.Orange;
 			this.blink_timer.Stop();
 		}
 
@@ -1032,9 +1004,7 @@ namespace Clip1
 
         private void pictureBox1_SizeChanged(object sender, System.EventArgs e)
         {
-            ShowDimensions(width:
-            this.pictureBox1.Width, height:
-            this.pictureBox1.Height);
+            this.ShowDimensions(this.pictureBox1.Width, this.pictureBox1.Height);
         }
     }
 }

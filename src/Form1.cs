@@ -9,7 +9,7 @@ namespace Clip1
 		private void ProcessRubberBand()
 		{
 			this.pictureBox1.Invalidate();
-			if ((Image)this.pictureBox1.Image == null)
+			if (this.pictureBox1.Image == null)
 			{
 				return;
 			}
@@ -24,7 +24,7 @@ namespace Clip1
 				rectangle.Height = this.pictureBox1.Image.Height;
 			}
 			Bitmap source = new Bitmap(this.pictureBox1.Image);
-			Bitmap bitmap = (Bitmap)source.Clone(rectangle, source.PixelFormat);
+			Bitmap bitmap = source.Clone(rectangle, source.PixelFormat);
 			source.Dispose();
 			if (this.noBorderToolStripMenuItem.Checked == false)
 			{
@@ -34,7 +34,7 @@ namespace Clip1
 				pen.Dispose();
 				graphics.Dispose();
 			}
-			this.pictureBox1.Image = (Image)bitmap;
+			this.pictureBox1.Image = bitmap;
 		}
 	}
 }
