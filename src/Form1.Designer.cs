@@ -813,11 +813,7 @@ namespace Clip1
 						fileStream.Close();
 						this.EnableControls(true);
 					}
-					catch (System.IO.IOException)
-					{
-						System.Windows.Forms.MessageBox.Show("There was an error opening the bitmap.");
-					}
-					catch (UnauthorizedAccessException)
+					catch (Exception exception) when (exception is System.IO.IOException || exception is UnauthorizedAccessException)
 					{
 						System.Windows.Forms.MessageBox.Show("There was an error opening the bitmap.");
 					}
